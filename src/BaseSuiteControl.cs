@@ -733,6 +733,20 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		#endregion private methods
 	}
 
+	public enum eSuiteConfigurationType
+	{
+		NotSet,
+		FDU,
+		ATLAS
+	}
+
+	public enum eSuiteControlType
+	{
+		NotSet,
+		AddSuite,
+		ModifySuite
+	}
+
 	#region bulleted list class
 	public class BulletList : Label 
 	{

@@ -1,7 +1,5 @@
 using System;
 using EVVETIA.GEN.Tools;
-using EVVETIA.GEN.Tools.TransportObjects;
-using EVVETIA.GEN.Tools.BusinessObjects;
 
 namespace EVVETIA.GEN.PLayer.FormsUIComponents
 {

@@ -308,4 +308,12 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		
         
 	} //--Class
+
+	public enum CustomPickerFormats
+	{
+		None = 0,
+		CustomDateTimeFormat,
+		CustomDateFormat,
+		CustomTimeFormat
+	}
 }

@@ -97,6 +97,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		#endregion
 	}
 
+	public delegate void IncorrectUserInputEventHandler(object source, TextInputControlEventArgs args);
+
 	#region Class TextInputControlEventArgs declaration
 	/// <summary>
 	/// Both values may be null; the parameterless constructor sets both to null.
@@ -213,6 +215,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			return m_sDescription;
 		}
 	} //--Class
+
+	public delegate void UserControlEventHandler(object sender, UserControlEventArgs e);
 
 	#region UserControlEventArgs declaration
 	public class UserControlEventArgs:EventArgs
