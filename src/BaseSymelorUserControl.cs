@@ -67,7 +67,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             m_czhCHTCulture = new CultureInfo("zh-CHT");
             m_esCulture = new CultureInfo("es");
             m_deCulture = new CultureInfo("de");
-            m_deCulture = new CultureInfo("cs");
+            m_csCulture = new CultureInfo("cs");
 
             m_oControlsToUpdate = new ArrayList();
             m_b1stLoad = true;

@@ -1276,7 +1276,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 
         private void m_txtExtEnd_MaximumVerificationFailed(object source, TextInputControlEventArgs args)
         {
-            m_oErrorProvider.SetError(m_txtExtEnd, m_oResManager.GetString("External end has to be greater than ") + m_txtExtEnd.MinimumNumber);
+            m_oErrorProvider.SetError(m_txtExtEnd, m_oResManager.GetString("External end has to be smaller than ") + m_txtExtEnd.MaximumNumber);
         }
 
         private void m_txtExtEnd_MinimumVerificationFailed(object source, TextInputControlEventArgs args)

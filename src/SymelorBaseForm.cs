@@ -504,7 +504,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 					m_sWarningMessage, 
 					MessageBoxButtons.YesNo, 
 					MessageBoxIcon.Warning)
-					== DialogResult.Yes)					
+					== DialogResult.No)
 					e.Cancel = true;
 			}			
 		}

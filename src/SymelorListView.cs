@@ -49,6 +49,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         {
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
+            InitializeDragDropEvents();
             m_bReadOnly = false;
         }
         #endregion

@@ -299,6 +299,9 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 
     private void buttonLanguage_Click(object sender, System.EventArgs e) {
       try {	
+        languageId = Convert.ToInt32(comboBoxLanguage.SelectedValue);
+        UpdateUI();
+        Text = Text + " " + appTitle;
       }
       catch {
       }
