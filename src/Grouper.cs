@@ -29,7 +29,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		private float m_fBorderThickness = 1F;
 		private Color m_CustomGroupBoxColor = Color.White;
 		private Image m_GroupImage = null;
-		private string m_sGroupTitle = "The Grouper";
+		private string m_sGroupTitle = string.Empty;
 		private bool m_bPaintGroupBox = false;
 		private int m_iRoundCorners = 10;
 		private Color m_ShadowColor = Color.DarkGray;
