@@ -10,11 +10,6 @@ using Xunit;
 
 public class DialogTests
 {
-    static T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true)[0];
-    }
-
     [Fact]
     public void MessageBoxShowsItsPartsAndReturnsTheButtonClicked()
     {
@@ -25,11 +20,11 @@ public class DialogTests
             box.MessageToShow = "Save the range?";
             DialogResult result = Host.Drive(box, () =>
             {
-                Assert.Equal("Front desk", Find<Label>(box, "labelTitle").Text);
-                Assert.Equal("Save the range?", Find<Label>(box, "labelMessage").Text);
-                Assert.True(Find<Button>(box, "buttonYes").Visible && Find<Button>(box, "buttonNo").Visible);
-                Assert.False(Find<Button>(box, "buttonOK").Visible);
-                Assert.False(Find<CheckBox>(box, "ChkBoxRemind").Visible);
+                Assert.Equal("Front desk", Host.Find<Label>(box, "labelTitle").Text);
+                Assert.Equal("Save the range?", Host.Find<Label>(box, "labelMessage").Text);
+                Assert.True(Host.Find<Button>(box, "buttonYes").Visible && Host.Find<Button>(box, "buttonNo").Visible);
+                Assert.False(Host.Find<Button>(box, "buttonOK").Visible);
+                Assert.False(Host.Find<CheckBox>(box, "ChkBoxRemind").Visible);
                 int icon = 0;
                 using (Bitmap bmp = Host.Snap(box))
                     for (int x = 12; x < 44; x++)
@@ -39,7 +34,7 @@ public class DialogTests
                 box.Close();
                 Host.Pump();
                 Assert.True(box.Visible, "the close box is refused without an OK button");
-                Host.Click(Find<Button>(box, "buttonNo"));
+                Host.Click(Host.Find<Button>(box, "buttonNo"));
             });
             Assert.Equal(DialogResult.No, result);
         });
@@ -54,9 +49,9 @@ public class DialogTests
             box.ShowRemindMeAgain(true);
             DialogResult result = Host.Drive(box, () =>
             {
-                CheckBox remind = Find<CheckBox>(box, "ChkBoxRemind");
+                CheckBox remind = Host.Find<CheckBox>(box, "ChkBoxRemind");
                 Assert.Equal("Ne pas demander à nouveau", remind.Text);
-                Assert.True(remind.Visible && Find<Button>(box, "buttonOK").Visible);
+                Assert.True(remind.Visible && Host.Find<Button>(box, "buttonOK").Visible);
                 Host.Click(remind, new Point(6, remind.Height / 2));
                 Assert.False(box.bRemindMeAgain);
                 Host.Key(box, "Escape");
@@ -75,8 +70,8 @@ public class DialogTests
             DialogResult result = Host.Drive(login, () =>
             {
                 Assert.EndsWith(" Host app", login.Text);
-                Host.Type(Find<TextBox>(login, "textBoxLoginName"), " bob ");
-                TextBox password = Find<TextBox>(login, "textBoxPassword");
+                Host.Type(Host.Find<TextBox>(login, "textBoxLoginName"), " bob ");
+                TextBox password = Host.Find<TextBox>(login, "textBoxPassword");
                 Host.Type(password, "secret ");
                 Assert.Equal('*', password.PasswordChar);
                 Host.Key(password, "Return");
@@ -86,7 +81,7 @@ public class DialogTests
             Assert.Equal("secret", login.operatorPass);
 
             SymelorLoginForm cancelled = new SymelorLoginForm();
-            Assert.Equal(DialogResult.Cancel, Host.Drive(cancelled, () => Host.Click(Find<Button>(cancelled, "buttonCancel"))));
+            Assert.Equal(DialogResult.Cancel, Host.Drive(cancelled, () => Host.Click(Host.Find<Button>(cancelled, "buttonCancel"))));
         });
     }
 
@@ -128,12 +123,12 @@ public class DialogTests
                 Host.Drive(about, () =>
                 {
                     Assert.Equal("About", about.Text);
-                    Assert.Equal("OK", Find<Button>(about, "buttonOK").Text);
+                    Assert.Equal("OK", Host.Find<Button>(about, "buttonOK").Text);
                     Assert.Equal(new EVVETIATools().GetTopVersion(), about.appVersionFile.Text);
-                    LinkLabel link = Find<LinkLabel>(about, "linkLabelCompany");
+                    LinkLabel link = Host.Find<LinkLabel>(about, "linkLabelCompany");
                     Host.Click(link, new Point(10, link.Height / 2));
                     for (int i = 0; i < 50 && !File.Exists(log); i++) Host.Pump(100);
-                    Host.Click(Find<Button>(about, "buttonOK"));
+                    Host.Click(Host.Find<Button>(about, "buttonOK"));
                 });
                 Assert.False(about.Visible);
                 Assert.Equal("www.symelor-obranor.example", File.ReadAllText(log).Trim());
@@ -156,13 +151,13 @@ public class DialogTests
                 ListControlEnumeration.setDataInControl(login.comboBoxLanguage,
                     new ArrayList { new ListControlEnumeration(1, "English"), new ListControlEnumeration(2, "Français") });
                 login.comboBoxLanguage.SelectedIndex = 1;
-                Label name = Find<Label>(login, "labelLoginName");
+                Label name = Host.Find<Label>(login, "labelLoginName");
                 name.Text = "";
                 Host.Click(login.buttonLanguage);
                 Assert.Equal("fr", Thread.CurrentThread.CurrentUICulture.Name);
                 Assert.Equal("Login name", name.Text);
                 Assert.Equal("Login Host app", login.Text);
-                Host.Click(Find<Button>(login, "buttonCancel"));
+                Host.Click(Host.Find<Button>(login, "buttonCancel"));
             });
         });
     }

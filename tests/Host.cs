@@ -66,6 +66,14 @@ static class Host
         return f;
     }
 
+    /// <summary>
+    /// The control of that name anywhere inside parent.
+    /// </summary>
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
     static Control marshal;
 
     /// <summary>

@@ -7,7 +7,7 @@ public class RfidTests
 {
     static SymelorCheckBox Box(RFIDSettings r, string name)
     {
-        return (SymelorCheckBox)r.Controls.Find(name, true)[0];
+        return Host.Find<SymelorCheckBox>(r, name);
     }
 
     [Fact]

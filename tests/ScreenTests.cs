@@ -10,15 +10,10 @@ using Xunit;
 
 public class ScreenTests
 {
-    static T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true)[0];
-    }
-
     static string Error(Control screen, string box)
     {
         ErrorProvider errors = (ErrorProvider)screen.GetType().GetField("m_oErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
-        return errors.GetError(Find<Control>(screen, box));
+        return errors.GetError(Host.Find<Control>(screen, box));
     }
 
     [Fact]
@@ -56,7 +51,7 @@ public class ScreenTests
             ValidatedRange range = new ValidatedRange();
             using (Form f = Host.Show(range))
             {
-                Label start = Find<Label>(range, "m_lblStart");
+                Label start = Host.Find<Label>(range, "m_lblStart");
                 Assert.Equal("Start", range.StartLabelDescription);
                 int y = range.RangeStart.Top;
                 range.DisplayHeaderRow = false;
@@ -66,7 +61,7 @@ public class ScreenTests
                 Assert.True(start.Visible);
                 Assert.Equal(y, range.RangeIncrement.Top);
                 range.EndLabelDescription = "To";
-                Assert.Equal("To", Find<Label>(range, "m_lblEnd").Text);
+                Assert.Equal("To", Host.Find<Label>(range, "m_lblEnd").Text);
             }
         });
     }
@@ -81,28 +76,28 @@ public class ScreenTests
             room.UserCreatesNewRange += (s, e) => newRanges++;
             using (Form f = Host.Show(room))
             {
-                Assert.False(Find<TextBox>(room, "m_txtIntIncrement").Enabled);
-                Host.Type(Find<TextBox>(room, "m_txtExtStart"), "101");
-                Host.Type(Find<TextBox>(room, "m_txtExtEnd"), "109");
-                Host.Type(Find<TextBox>(room, "m_txtExtIncrement"), "2");
-                Host.Type(Find<TextBox>(room, "m_txtIntStart"), "11");
+                Assert.False(Host.Find<TextBox>(room, "m_txtIntIncrement").Enabled);
+                Host.Type(Host.Find<TextBox>(room, "m_txtExtStart"), "101");
+                Host.Type(Host.Find<TextBox>(room, "m_txtExtEnd"), "109");
+                Host.Type(Host.Find<TextBox>(room, "m_txtExtIncrement"), "2");
+                Host.Type(Host.Find<TextBox>(room, "m_txtIntStart"), "11");
                 Assert.True(room.validateControl());
                 Assert.Equal(5, room.DoorCount);
                 Assert.Equal(15, room.InternalNbEnd);
-                Host.Key(Find<TextBox>(room, "m_txtIntStart"), "Return");
+                Host.Key(Host.Find<TextBox>(room, "m_txtIntStart"), "Return");
                 Assert.Equal(1, newRanges);
 
                 room.ExternalNbEnd = 108;
                 Assert.False(room.validateControl());
-                Assert.Equal("----", Find<TextBox>(room, "m_txtNbDoors").Text);
+                Assert.Equal("----", Host.Find<TextBox>(room, "m_txtNbDoors").Text);
                 Assert.Equal("Impossible door count, verify increment.", Error(room, "m_txtNbDoors"));
 
                 room.reset();
                 Assert.Equal("", Error(room, "m_txtNbDoors"));
                 Assert.Equal(1, room.ExternalNbStart);
                 room.clearTextBoxes(true);
-                Assert.Equal("", Find<TextBox>(room, "m_txtExtStart").Text);
-                Assert.Equal("1", Find<TextBox>(room, "m_txtExtIncrement").Text);
+                Assert.Equal("", Host.Find<TextBox>(room, "m_txtExtStart").Text);
+                Assert.Equal("1", Host.Find<TextBox>(room, "m_txtExtIncrement").Text);
             }
         });
     }
@@ -122,7 +117,7 @@ public class ScreenTests
                 Assert.False(room.validateControl());
                 Assert.Equal("End of range cannot be greater than " + int.MaxValue, Error(room, "m_txtIntEnd"));
 
-                SymelorTextBox extEnd = Find<SymelorTextBox>(room, "m_txtExtEnd");
+                SymelorTextBox extEnd = Host.Find<SymelorTextBox>(room, "m_txtExtEnd");
                 extEnd.Text = "600";
                 extEnd.ForceValidation();
                 Assert.Equal("External end has to be smaller than 500", Error(room, "m_txtExtEnd"));
@@ -138,17 +133,17 @@ public class ScreenTests
             RoomRangeTextView tree = new RoomRangeTextView { ParentFormType = RoomRangeTextView.eFormType.FDUTreeView };
             RoomRangeTextView add = new RoomRangeTextView();
             using (Form f = Host.Show(tree))
-                Assert.True(Find<SymelorTextBox>(tree, "m_txtNbDoors").Enabled && Find<SymelorTextBox>(tree, "m_txtExtStart").ReadOnly);
+                Assert.True(Host.Find<SymelorTextBox>(tree, "m_txtNbDoors").Enabled && Host.Find<SymelorTextBox>(tree, "m_txtExtStart").ReadOnly);
             using (Form f = Host.Show(add))
             {
-                CheckBox unlock = Find<CheckBox>(add, "m_chkIntIncrement");
+                CheckBox unlock = Host.Find<CheckBox>(add, "m_chkIntIncrement");
                 List<string> seen = Host.AnswerMessageBoxes(() => Host.Click(unlock, new Point(6, unlock.Height / 2)));
                 Assert.True(unlock.Checked);
                 Assert.Single(seen);
                 Assert.StartsWith("Warning|Changing the increment", seen[0]);
-                Assert.True(Find<TextBox>(add, "m_txtIntIncrement").Enabled);
+                Assert.True(Host.Find<TextBox>(add, "m_txtIntIncrement").Enabled);
 
-                Label start = Find<Label>(add, "m_lblStart");
+                Label start = Host.Find<Label>(add, "m_lblStart");
                 start.Text = "";
                 add.UpdateUIByCulture();
                 Assert.Equal("Start", start.Text);
@@ -164,33 +159,33 @@ public class ScreenTests
             BaseSuiteControl suite = new BaseSuiteControl { SuiteConfigurationType = eSuiteConfigurationType.FDU, Height = 270 };
             using (Form f = Host.Show(suite))
             {
-                TextBox door = Find<TextBox>(suite, "m_txtSuiteAddInnerDoor");
-                ListBox doors = Find<ListBox>(suite, "m_lbSuiteInnerDoors");
-                Host.Type(Find<TextBox>(suite, "m_txtSuiteExternal"), "100");
-                Host.Type(Find<TextBox>(suite, "m_txtSuiteInternal"), "7");
+                TextBox door = Host.Find<TextBox>(suite, "m_txtSuiteAddInnerDoor");
+                ListBox doors = Host.Find<ListBox>(suite, "m_lbSuiteInnerDoors");
+                Host.Type(Host.Find<TextBox>(suite, "m_txtSuiteExternal"), "100");
+                Host.Type(Host.Find<TextBox>(suite, "m_txtSuiteInternal"), "7");
                 Host.Type(door, "101");
                 Host.Key(door, "Return");
                 Host.Type(door, "102");
-                Host.Click(Find<Button>(suite, "m_btnSuiteAddDoor"));
+                Host.Click(Host.Find<Button>(suite, "m_btnSuiteAddDoor"));
                 Assert.Equal(new object[] { "100", "101", "102" }, suite.SuiteDoors.ToArray());
                 Assert.Equal(7, suite.InternalSuiteId);
 
                 Host.Type(door, "101");
-                List<string> seen = Host.AnswerMessageBoxes(() => Host.Click(Find<Button>(suite, "m_btnSuiteAddDoor")));
+                List<string> seen = Host.AnswerMessageBoxes(() => Host.Click(Host.Find<Button>(suite, "m_btnSuiteAddDoor")));
                 Assert.Equal(new[] { "Error|Cannot add door, name already present in suite." }, seen);
 
                 doors.SelectedIndex = 1;
                 Assert.Equal("102", door.Text);
                 door.Text = "103";
-                Host.Click(Find<Button>(suite, "m_btnUpdateInnerDoor"));
+                Host.Click(Host.Find<Button>(suite, "m_btnUpdateInnerDoor"));
                 Assert.Equal("103", doors.Items[1]);
                 doors.SelectedIndex = 0;
-                Host.Click(Find<Button>(suite, "m_btnDelete"));
+                Host.Click(Host.Find<Button>(suite, "m_btnDelete"));
                 Assert.Equal(new object[] { "100", "103" }, suite.SuiteDoors.ToArray());
 
                 suite.resetControl();
                 Assert.Empty(suite.SuiteDoors);
-                Assert.Equal("", Find<TextBox>(suite, "m_txtSuiteExternal").Text);
+                Assert.Equal("", Host.Find<TextBox>(suite, "m_txtSuiteExternal").Text);
             }
         });
     }
@@ -203,16 +198,16 @@ public class ScreenTests
             BaseSuiteControl suite = new BaseSuiteControl { SuiteConfigurationType = eSuiteConfigurationType.ATLAS, Height = 270 };
             using (Form f = Host.Show(suite))
             {
-                TextBox external = Find<TextBox>(suite, "m_txtSuiteExternal");
+                TextBox external = Host.Find<TextBox>(suite, "m_txtSuiteExternal");
                 Assert.Equal(64, external.MaxLength);
                 suite.SuiteConfigurationType = eSuiteConfigurationType.FDU;
                 Assert.Equal(5, external.MaxLength);
 
                 suite.SuiteDoors.Add("100");
                 for (int i = 1; i <= 8; i++) suite.SuiteDoors.Add("20" + i);
-                TextBox door = Find<TextBox>(suite, "m_txtSuiteAddInnerDoor");
+                TextBox door = Host.Find<TextBox>(suite, "m_txtSuiteAddInnerDoor");
                 door.Text = "300";
-                Assert.False(Find<Button>(suite, "m_btnSuiteAddDoor").Enabled);
+                Assert.False(Host.Find<Button>(suite, "m_btnSuiteAddDoor").Enabled);
                 List<string> seen = Host.AnswerMessageBoxes(() => Host.Key(door, "Return"));
                 Assert.Equal(new[] { "Error|Maximum number of doors reached." }, seen);
 
