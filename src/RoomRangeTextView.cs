@@ -849,6 +849,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             {
                 MessageBox.Show(m_oResManager.GetString("Changing the increment will affect the number of adjoining suites available to client."),
                                  m_oResManager.GetString("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                m_txtIntIncrement.Enabled = true;
                 m_txtIntIncrement.Focus();
                 m_txtIntIncrement.Select(0, m_txtIntIncrement.Text.Length);
             }
@@ -1136,7 +1137,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             }
 
             // Validate end range
-            if (EVVETIATools.GetEndOfRange(iStart, iInc, iNbRooms) > m_iMaxExternalStart)
+            if (EVVETIATools.GetEndOfRange(iStart, iInc, iNbRooms) > m_iMaxExternalEnd)
             {
                 m_bFoundError = true;
                 m_oErrorProvider.SetError(m_txtExtEnd, m_oResManager.GetString("External end of range is too big."));
@@ -1193,9 +1194,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             {
                 m_bFoundError = true;
                 m_txtIntEnd.Text = INVALID_DOOR_COUNT_TEXT;
-                // The message quotes the start box's maximum, while the test uses
-                // m_iMaxInternalEnd. These two limits are set by separate properties.
-                m_oErrorProvider.SetError(m_txtIntEnd, m_oResManager.GetString("End of range cannot be greater than ") + m_txtIntStart.MaximumNumber);
+                m_oErrorProvider.SetError(m_txtIntEnd, m_oResManager.GetString("End of range cannot be greater than ") + m_iMaxInternalEnd);
             }
             else
             {

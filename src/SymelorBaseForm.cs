@@ -283,17 +283,19 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 				foreach (IBaseSymelorUserControl oControl in m_oControlsToUpdate)
 				{
 					// The OR makes the flag sticky. Once any embedded control reports dirty, this
-					// form stays dirty until DirtyFlag is set to false, and even that only clears
-					// this form's own flag.
+					// form stays dirty until DirtyFlag is set to false.
 					m_bDirtyFlag |= oControl.DirtyFlag;
 				}
 				return m_bDirtyFlag;
 			}
 			set	
 			{
-				// This does not reset the embedded controls. If one of them is still dirty, the
-				// next read returns true again.
+				// Setting the flag pushes the same value to every embedded control.
 				m_bDirtyFlag = value;
+				foreach (IBaseSymelorUserControl oControl in m_oControlsToUpdate)
+				{
+					oControl.DirtyFlag = value;
+				}
 			}
 		}
 

@@ -187,6 +187,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 					base.OnKeyUp (e);
 				}
 			}
+			else
+				base.OnKeyUp (e);
 		}
 
 		protected override void OnValueChanged(System.EventArgs eventargs)

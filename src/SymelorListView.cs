@@ -227,14 +227,11 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         /// </summary>
         protected override void OnColumnClick(System.Windows.Forms.ColumnClickEventArgs e)
         {
-            // Determine whether the column is the same as the last column clicked.
-            if (this.lvwColumnSorter.SortColumn == 0)
-            {
-                // Column 0 is never treated as the current sort column. A first click on column 0
-                // takes the "new column" branch and sorts it ascending.
-                this.lvwColumnSorter.SortColumn = 1;
-            }
+            // A read only grid is not sorted.
+            if (m_bReadOnly)
+                return;
 
+            // Determine whether the column is the same as the last column clicked.
             // Clicking the same column again flips the order. A different column always starts
             // ascending.
             if (e.Column == this.lvwColumnSorter.SortColumn)
@@ -450,10 +447,10 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
                 // Handle a move
                 int selIdx = 0;
                 System.Windows.Forms.ListView.SelectedIndexCollection sic= this.SelectedIndices;
-                foreach(int item in sic)
-                    selIdx=item;
-                // Removes the last selected index. Index 0 is the default, so with nothing
-                // selected the first item is removed.
+                // Removes the first selected index, the row GetItemText sent. Index 0 is the
+                // default, so with nothing selected the first item is removed.
+                if (sic.Count > 0)
+                    selIdx = sic[0];
                 this.Items.RemoveAt(selIdx);
             }
         }

@@ -318,8 +318,9 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
     private void buttonChangePassword_Click(object sender, System.EventArgs e) {
       SymelorChangePasswordForm f = new SymelorChangePasswordForm();
       // On a confirmed change, the new password replaces operatorPass and the dialog closes with
-      // OK. operatorLogin is not taken from the text box on this path.
+      // OK for the login typed.
       if( f.ShowDialog()==DialogResult.OK ) {
+        operatorLogin = this.textBoxLoginName.Text.Trim();
         operatorPass = f.textBoxNewPassword.Text;
         this.DialogResult = DialogResult.OK;
       } else {

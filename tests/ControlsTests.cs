@@ -86,6 +86,12 @@ public class ControlsTests
                 Assert.Equal(new DateTime(2000, 1, 1, 10, 30, 0), picker.Value);
                 Host.Type(picker, "5");
                 Assert.Equal(new DateTime(2000, 1, 1, 10, 30, 0), picker.Value);
+
+                int keyUps = 0;
+                picker.KeyUp += (s, e) => keyUps++;
+                picker.ChangeIncrementValue = false;
+                Host.Key(picker, "Right");
+                Assert.Equal(1, keyUps);
             }
         });
     }

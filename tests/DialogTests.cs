@@ -103,9 +103,14 @@ public class DialogTests
                 Host.Key(change.textBoxNewPassword, "Return");
             };
             t.Start();
-            DialogResult result = Host.Drive(login, () => login.buttonChangePassword.PerformClick());
+            DialogResult result = Host.Drive(login, () =>
+            {
+                Host.Type(Host.Find<TextBox>(login, "textBoxLoginName"), "bob");
+                login.buttonChangePassword.PerformClick();
+            });
             t.Dispose();
             Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("bob", login.operatorLogin);
             Assert.Equal("newpass", login.operatorPass);
         });
     }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using EVVETIA.GEN.PLayer.FormsUIComponents;
 using ListViewSorter;
@@ -29,19 +30,21 @@ public class ListViewTests
     {
         Host.Run(() =>
         {
-            SymelorListView list = List("b,2", "a,3", "C,1");
+            SymelorListView list = List("b,2", "a,10", "C,1");
             using (Form f = Host.Show(list))
             {
                 Host.Click(list, new Point(150, 8));
-                Assert.Equal("123", Column(list, 1));
+                Assert.Equal("1210", Column(list, 1));
                 Host.Click(list, new Point(150, 8));
-                Assert.Equal("321", Column(list, 1));
+                Assert.Equal("1021", Column(list, 1));
                 Host.Click(list, new Point(50, 8));
                 Assert.Equal("abC", Column(list, 0));
+                Host.Click(list, new Point(50, 8));
+                Assert.Equal("Cba", Column(list, 0));
 
                 list.ReadOnly = true;
-                Host.Click(list, new Point(150, 8));
-                Assert.Equal("abC", Column(list, 0));
+                Host.Click(list, new Point(50, 8));
+                Assert.Equal("Cba", Column(list, 0));
             }
         });
     }
@@ -79,19 +82,34 @@ public class ListViewTests
         }
     }
 
+    static object Call(SymelorListView list, string method, params object[] args)
+    {
+        return typeof(SymelorListView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, args);
+    }
+
     [Fact]
-    public void RowDroppedAsTextLandsAsANewRow()
+    public void RowDroppedAsTextLandsAsANewRowAndLeavesItsList()
     {
         Host.Run(() =>
         {
             DropTarget to = new DropTarget { View = View.Details, AllowDrop = true };
             to.Columns.Add("Name", 100);
             to.Columns.Add("Floor", 100);
-            using (Form f = Host.Show(to))
+            SymelorListView from = List("a,1", "b,2", "c,3");
+            from.MultiSelect = true;
+            using (Form f = Host.Show(to, from))
             {
                 Assert.Equal(DragDropEffects.Move, to.Drop("b,2"));
                 Assert.Equal("b", Column(to, 0));
                 Assert.Equal("2", Column(to, 1));
+
+                // What a drag from a list does around the X drag loop, which under Mono runs
+                // DoDragDrop again for each mouse move of the drag.
+                from.Items[0].Selected = true;
+                from.Items[2].Selected = true;
+                Call(from, "HandleMoveEffect", to.Drop((string)Call(from, "GetItemText", from)));
+                Assert.Equal("ba", Column(to, 0));
+                Assert.Equal("bc", Column(from, 0));
             }
         });
     }

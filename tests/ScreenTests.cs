@@ -107,7 +107,7 @@ public class ScreenTests
     {
         Host.Run(() =>
         {
-            RoomRangeTextView room = new RoomRangeTextView { MaxInternalEnd = 12, MaxExternalEnd = 500 };
+            RoomRangeTextView room = new RoomRangeTextView { MaxInternalEnd = 12, MaxExternalStart = 200, MaxExternalEnd = 500 };
             using (Form f = Host.Show(room))
             {
                 room.ExternalNbStart = 101;
@@ -115,7 +115,12 @@ public class ScreenTests
                 room.ExternalNbIncrement = 2;
                 room.InternalNbStart = 11;
                 Assert.False(room.validateControl());
-                Assert.Equal("End of range cannot be greater than " + int.MaxValue, Error(room, "m_txtIntEnd"));
+                Assert.Equal("End of range cannot be greater than 12", Error(room, "m_txtIntEnd"));
+
+                room.MaxInternalEnd = 1000;
+                room.ExternalNbEnd = 301;
+                Assert.True(room.validateControl());
+                Assert.Equal("", Error(room, "m_txtExtEnd"));
 
                 SymelorTextBox extEnd = Host.Find<SymelorTextBox>(room, "m_txtExtEnd");
                 extEnd.Text = "600";
@@ -142,6 +147,7 @@ public class ScreenTests
                 Assert.Single(seen);
                 Assert.StartsWith("Warning|Changing the increment", seen[0]);
                 Assert.True(Host.Find<TextBox>(add, "m_txtIntIncrement").Enabled);
+                Assert.True(Host.Find<TextBox>(add, "m_txtIntIncrement").Focused);
 
                 Label start = Host.Find<Label>(add, "m_lblStart");
                 start.Text = "";
@@ -289,6 +295,8 @@ public class ScreenTests
 
                 inner.DirtyFlag = true;
                 Assert.True(form.DirtyFlag);
+                form.DirtyFlag = false;
+                Assert.False(form.DirtyFlag);
                 form.ClearUserControlData();
                 Assert.Equal(1, inner.Cleared);
                 form.WaitCursorON(true);

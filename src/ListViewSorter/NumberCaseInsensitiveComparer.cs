@@ -14,11 +14,16 @@ namespace ListViewSorter
         }
 
         /// <summary>
-        /// Defers to the case-insensitive base comparison under the current culture, so "Door" and
-        /// "door" compare equal.
+        /// Two whole numbers compare by value, so "2" sorts before "10". Anything else defers to
+        /// the case-insensitive base comparison under the current culture, so "Door" and "door"
+        /// compare equal.
         /// </summary>
         public int Compare(Object x, Object y)
         {
+            string sX = x as string;
+            string sY = y as string;
+            if (sX != null && sY != null && sX.Length > 0 && sY.Length > 0 && IsWholeNumber(sX) && IsWholeNumber(sY))
+                return Decimal.Parse(sX).CompareTo(Decimal.Parse(sY));
             return base.Compare(x, y);
         }
 
