@@ -173,12 +173,14 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 					g.DrawPath(oBorder, oPath);
 			}
 
-			// Title box, drawn over the top border.
+			// Title box, drawn over the top border; none when there is no title or image.
+			if (sTitle.Length == 0 && m_GroupImage == null)
+				return;
 			Rectangle oTitleBox = new Rectangle(oBox.X + Math.Max(m_iRoundCorners, 4) + 4, 0,
 				iImageWidth + (int)oTitleSize.Width + 10, iTitleHeight);
 			using (GraphicsPath oTitlePath = GetRoundedPath(oTitleBox, Math.Min(m_iRoundCorners, iTitleHeight / 2)))
 			{
-				using (Brush oTitleBack = m_bPaintGroupBox ? (Brush)new SolidBrush(m_CustomGroupBoxColor) : GetBackgroundBrush(oBox))
+				using (Brush oTitleBack = m_bPaintGroupBox ? (Brush)new SolidBrush(m_CustomGroupBoxColor) : GetTitleBackgroundBrush(oBox))
 					g.FillPath(oTitleBack, oTitlePath);
 				if (m_bPaintGroupBox)
 					using (Pen oBorder = new Pen(m_BorderColor, m_fBorderThickness))
@@ -201,6 +203,26 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 				return new SolidBrush(m_BackgroundColor);
 			return new LinearGradientBrush(oBox, m_BackgroundColor, m_BackgroundGradientColor,
 				(LinearGradientMode)m_BackgroundGradientMode);
+		}
+
+		/// <summary>
+		/// The background's colours along the box's top edge, the same on every row: a gradient
+		/// brush would repeat above the box it was made for.
+		/// </summary>
+		private Brush GetTitleBackgroundBrush(Rectangle oBox)
+		{
+			using (Bitmap oRow = new Bitmap(oBox.Width, 1))
+			{
+				using (Graphics g = Graphics.FromImage(oRow))
+				using (Brush oBack = GetBackgroundBrush(oBox))
+				{
+					g.TranslateTransform(-oBox.X, -oBox.Y);
+					g.FillRectangle(oBack, oBox.X, oBox.Y, oBox.Width, 1);
+				}
+				TextureBrush oTitleBack = new TextureBrush(oRow);
+				oTitleBack.TranslateTransform(oBox.X, 0);
+				return oTitleBack;
+			}
 		}
 
 		/// <summary>

@@ -42,6 +42,17 @@ public class GrouperTests
                     Assert.True(Host.Near(Color.Yellow, bmp.GetPixel(190, 100)));
                     Assert.True(Host.Near(Color.Lime, bmp.GetPixel(11, 9)));
                 }
+                g.PaintGroupBox = false;
+                g.BackgroundGradientMode = Grouper.GroupBoxGradientMode.Vertical;
+                using (Bitmap bmp = Host.Snap(g))
+                    Assert.True(Host.Near(Color.Blue, bmp.GetPixel(11, 2)), "title box in the gradient's top colour");
+                g.GroupTitle = "";
+                using (Bitmap bmp = Host.Snap(g))
+                {
+                    int top = 0;
+                    while (!Host.Near(Color.Red, bmp.GetPixel(100, top))) top++;
+                    Assert.True(Host.Near(Color.Red, bmp.GetPixel(14, top)), "no title box cuts the border");
+                }
                 g.Size = new Size(10, 10);
                 Assert.Equal(new Size(GroupBoxConstants.MinControlWidth, GroupBoxConstants.MinControlHeight), g.Size);
             }
