@@ -137,6 +137,9 @@ public class DialogTests
                 });
                 Assert.False(about.Visible);
                 Assert.Equal("www.symelor-obranor.example", File.ReadAllText(log).Trim());
+
+                SymelorAboutForm french = new SymelorAboutForm { languageId = 2 };
+                Host.Drive(french, () => Assert.Equal("À propos", french.Text));
             }
             finally
             {
@@ -160,8 +163,8 @@ public class DialogTests
                 name.Text = "";
                 Host.Click(login.buttonLanguage);
                 Assert.Equal("fr", Thread.CurrentThread.CurrentUICulture.Name);
-                Assert.Equal("Login name", name.Text);
-                Assert.Equal("Login Host app", login.Text);
+                Assert.Equal("Nom d'utilisateur", name.Text);
+                Assert.Equal("Connexion Host app", login.Text);
                 Host.Click(Host.Find<Button>(login, "buttonCancel"));
             });
         });
