@@ -643,7 +643,10 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			}
 			else if (validateNewInnerDoor(m_txtSuiteAddInnerDoor.Text, true))
 			{
-				// Appending places the door after the common door, as the last list box item.
+				// Appending places the door after the common door, as the last list box item. An
+				// empty list first gets the common door's slot, as its Validated handler makes it.
+				if (m_oSuiteDoors.Count==0)
+					m_oSuiteDoors.Add(m_txtSuiteExternal.Text);
 				m_oSuiteDoors.Add(m_txtSuiteAddInnerDoor.Text);
 				UpdateUserControlView();
 				m_txtSuiteAddInnerDoor.Text = String.Empty;

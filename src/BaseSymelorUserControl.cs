@@ -335,7 +335,14 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         /// <returns>True if validation passed, otherwise false.</returns>
         public virtual bool ValidateControl()
         {
-            // The base control has nothing of its own to check, so it always passes.
+            // The base control has nothing of its own to check, so it passes when every nested
+            // screen does.
+            foreach (IBaseSymelorUserControl iControl in m_oControlsToUpdate)
+            {
+                BaseSymelorUserControl oScreen = iControl as BaseSymelorUserControl;
+                if (oScreen != null && !oScreen.ValidateControl())
+                    return false;
+            }
             return true;
         }
 

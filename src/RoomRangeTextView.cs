@@ -1088,13 +1088,14 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             }
             catch
             {
-                // A parse failure is folded into zeros so that the positive-value guard below
-                // stops the check quietly.
+                // A parse failure is an error, and is folded into zeros so that the
+                // positive-value guard below ends the check.
+                m_bFoundError = true;
                 iStart = iEnd = iInc = 0;
             }
 
-            // Empty, non-numeric or non-positive input ends the check here without raising an
-            // error. A zero increment also never reaches the division and remainder below.
+            // Non-positive input ends the check here without raising an error. A zero increment
+            // also never reaches the division and remainder below.
             if ((iStart <= 0) || (iEnd <= 0) || (iInc <= 0))
             {
                 return;
@@ -1184,9 +1185,10 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             }
             catch
             {
-                // A parse or range failure leaves the end at 0. That is never above the maximum,
-                // so the box then shows 0 rather than an error.
-                iStart = iInc = iCountRooms = iEnd = 0;
+                // A parse or range failure is an error, and the end shows the invalid marker.
+                m_bFoundError = true;
+                m_txtIntEnd.Text = INVALID_DOOR_COUNT_TEXT;
+                return;
             }
 
             // Validate end range

@@ -327,6 +327,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         // Focus returns to the login name after a cancelled change.
         textBoxLoginName.Focus();
       }
+      f.Dispose();
     }
 
     private void buttonOK_Click(object sender, System.EventArgs e) {

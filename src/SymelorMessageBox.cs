@@ -360,11 +360,13 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 				m_iconImage = SystemIcons.Error;
 			else if (IconToShow == MessageBoxIcon.Exclamation)
 				m_iconImage = SystemIcons.Warning;
+			else if (IconToShow == MessageBoxIcon.Question)
+				m_iconImage = SystemIcons.Question;
 		}
 		
 		/// <summary>
-		/// Only OK and YesNo are handled; for any other value every button stays hidden and ESC
-		/// stays blocked.
+		/// OKCancel and RetryCancel show the Yes and No buttons as their two buttons; for any
+		/// other value every button stays hidden and ESC stays blocked.
 		/// </summary>
 		private void ShowButtons()
 		{
@@ -382,6 +384,19 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 					buttonOK.Visible = false;
 					buttonYes.Visible = true ;
 					buttonNo.Visible = true;
+					AcceptButton = buttonYes;
+					CancelButton = buttonNo;
+					m_bEnableESC = false;
+					break;
+				case MessageBoxButtons.OKCancel:
+				case MessageBoxButtons.RetryCancel:
+					buttonOK.Visible = false;
+					buttonYes.Visible = true ;
+					buttonNo.Visible = true;
+					buttonYes.Text = (Buttons == MessageBoxButtons.OKCancel) ? "O&K" : "&Retry";
+					buttonYes.DialogResult = (Buttons == MessageBoxButtons.OKCancel) ? DialogResult.OK : DialogResult.Retry;
+					buttonNo.Text = "&Cancel";
+					buttonNo.DialogResult = DialogResult.Cancel;
 					AcceptButton = buttonYes;
 					CancelButton = buttonNo;
 					m_bEnableESC = false;

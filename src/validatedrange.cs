@@ -60,7 +60,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             this.m_txtStart = new EVVETIA.GEN.PLayer.FormsUIComponents.SymelorTextBox();
             this.m_txtEnd = new EVVETIA.GEN.PLayer.FormsUIComponents.SymelorTextBox();
             this.m_txtIncrement = new EVVETIA.GEN.PLayer.FormsUIComponents.SymelorTextBox();
-            this.m_oErrorProvider = new System.Windows.Forms.ErrorProvider();
+            this.components = new System.ComponentModel.Container();
+            this.m_oErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.SuspendLayout();
             // 
             // m_lblStart

@@ -37,6 +37,9 @@ public class DialogTests
                 Host.Click(Host.Find<Button>(box, "buttonNo"));
             });
             Assert.Equal(DialogResult.No, result);
+
+            SymelorMessageBox okCancel = new SymelorMessageBox("Front desk") { Buttons = MessageBoxButtons.OKCancel };
+            Assert.Equal(DialogResult.Cancel, Host.Drive(okCancel, () => Host.Click(Host.Find<Button>(okCancel, "buttonNo"))));
         });
     }
 

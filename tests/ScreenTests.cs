@@ -192,6 +192,10 @@ public class ScreenTests
                 suite.resetControl();
                 Assert.Empty(suite.SuiteDoors);
                 Assert.Equal("", Host.Find<TextBox>(suite, "m_txtSuiteExternal").Text);
+                Host.Type(door, "104");
+                Host.Key(door, "Return");
+                Assert.Equal(new object[] { "", "104" }, suite.SuiteDoors.ToArray());
+                Assert.Equal("104", doors.Items[0]);
             }
         });
     }
@@ -263,8 +267,10 @@ public class ScreenTests
     class Screen : BaseSymelorUserControl
     {
         public int Cleared;
+        public bool Invalid;
         public void Nest(IBaseSymelorUserControl screen) { m_oControlsToUpdate.Add(screen); }
         public override void ClearUserControlData() { Cleared++; base.ClearUserControlData(); }
+        public override bool ValidateControl() { return !Invalid && base.ValidateControl(); }
     }
 
     [Fact]
@@ -299,6 +305,9 @@ public class ScreenTests
                 Assert.False(form.DirtyFlag);
                 form.ClearUserControlData();
                 Assert.Equal(1, inner.Cleared);
+                Assert.True(screen.ValidateControl());
+                inner.Invalid = true;
+                Assert.False(screen.ValidateControl());
                 form.WaitCursorON(true);
                 Assert.Equal(Cursors.WaitCursor, form.Cursor);
 
