@@ -270,6 +270,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			rtText = m_rtText;
 			SolidBrush br = new SolidBrush(ForeColor);
 			g.DrawString(Text,Font,br,rtText, m_fmtText);
+			br.Dispose();
 
 			if (m_curState == ANICHECKSTATE.UNCHECKED ) 
 				return;
@@ -301,6 +302,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 				rtLeft,GraphicsUnit.Pixel);
 
 			g.Clip = saveRegion;		
+			saveRegion.Dispose();
+			checkRegion.Dispose();
 		}
 
 		#region Helping Methods
@@ -417,6 +420,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			}
 
 			gp.AddLines(points);
+			if (m_clipCheckBoxRegion != null) m_clipCheckBoxRegion.Dispose();
 			m_clipCheckBoxRegion = new Region(gp);
 		}
 

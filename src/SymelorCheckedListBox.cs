@@ -105,9 +105,9 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
     {
       try 
       {
+        m_iSelRowIDX = -1;
         m_indexes = this.SelectedIndices;
-        // Keeps the last index in the collection. With no selection, the previous result is
-        // returned again, which is 0 before any selection.
+        // Keeps the last index in the collection. With no selection, -1 is returned.
         foreach( int i in m_indexes )
           m_iSelRowIDX = i;
       }

@@ -84,7 +84,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		
 		[Category("SymelorComboBox")]
 		[Browsable(true)]
-		[DefaultValue(true)]      
+		[DefaultValue(false)]      
 		[Description("Must be set to false after loading the combo box.")]
 		public bool LoadingControl
 		{

@@ -56,7 +56,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		}
 		
 		[Category("SymelorDateTimePicker")]
-		[DefaultValue(1)]
+		[DefaultValue(false)]
 		[Browsable(true)]
 		[Description("Enables or disable the specific increment value.")]
 		public bool ChangeIncrementValue
@@ -178,17 +178,14 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		{
 			if(this.ChangeIncrementValue)
 			{
-				// Key values 38 and 40 are Up and Down; other keys never reach the base handler
-				// while this mode is on.
+				// Key values 38 and 40 are Up and Down; every key still reaches the base handler.
 				if (e.KeyValue == 38 || e.KeyValue == 40)  //Up arrow or down arrow
 				{
 					this.SetTimeToInterval();
 					IsDirty = true;
-					base.OnKeyUp (e);
 				}
 			}
-			else
-				base.OnKeyUp (e);
+			base.OnKeyUp (e);
 		}
 
 		protected override void OnValueChanged(System.EventArgs eventargs)

@@ -89,10 +89,11 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		/// </summary>
 		public int GetSelectedRow()
 		{
-			// With several rows selected, the last index enumerated is returned. With none, the
-			// value from the previous call is returned, which is 0 before the first selection.
+			// With several rows selected, the last index enumerated is returned. With none, -1
+			// is returned.
 			try
 			{
+				m_iSelRowIDX = -1;
 				m_indexes = this.SelectedIndices;
 				foreach(int x in m_indexes)
 					m_iSelRowIDX = x;

@@ -190,6 +190,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
                 DrawSelection(item);
                 DrawItems(item);
             }
+            _g.Dispose();
         }
         #endregion
 
@@ -263,8 +264,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
             base.OnPaint(e);
-           // Draws over the base painting. Redraw makes a new Graphics each time and never
-           // disposes it, so every paint leaves one behind.
+           // Draws over the base painting, with a Graphics that Redraw makes and disposes.
            Redraw();
         }
 
@@ -326,13 +326,14 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         // This function draws the text in an item with his styles
         private void DrawText(System.Windows.Forms.ListViewItem.ListViewSubItem item, System.Drawing.Point p)
         {
-            // A new brush is made for each piece of text drawn and is never disposed.
-            _g.DrawString(item.Text,  item.Font, new SolidBrush(item.ForeColor), p);
+            using (SolidBrush brush = new SolidBrush(item.ForeColor))
+                _g.DrawString(item.Text,  item.Font, brush, p);
         }
         // This function fills the background of an item when selected
         private void FillRectangle(Rectangle r)
         {
-            _g.FillRectangle(new System.Drawing.SolidBrush(_selectionColor), r);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(_selectionColor))
+                _g.FillRectangle(brush, r);
         }
         #endregion
         #region Public Methods

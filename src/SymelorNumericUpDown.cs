@@ -87,6 +87,21 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             else
                 base.WndProc (ref m);
         }
+
+        /// <summary>
+        /// The arrow buttons and the arrow keys come here; while read only they change nothing.
+        /// </summary>
+        public override void UpButton()
+        {
+            if (!this.ReadOnly)
+                base.UpButton();
+        }
+
+        public override void DownButton()
+        {
+            if (!this.ReadOnly)
+                base.DownButton();
+        }
         #endregion
     }
 }

@@ -50,7 +50,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         #region Public Properties
         [Category("SymelorPictureBox"),
         Browsable(true),
-        DefaultValue(false),
+        DefaultValue(typeof(System.Drawing.Color), "Yellow"),
         Description("Specifies the transparent color on the item's image for the images that support transparency")]
         public System.Drawing.Color ImageTransparentColor
         {

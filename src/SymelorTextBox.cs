@@ -429,10 +429,9 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
                 {
                     try
                     {
-                        // Text that is not a valid Int32, including values out of range, throws
-                        // here. The empty catch below swallows it, so such text passes validation
-                        // unchanged.
-                        int iCurrentNumber = Convert.ToInt32(this.Text);
+                        // Text that is not a valid Int64 throws here, and the catch below fails
+                        // the validation.
+                        long iCurrentNumber = Convert.ToInt64(this.Text);
 
                         string sOldText;
                         string sMessage;
@@ -508,7 +507,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
                     }
                     catch
                     {
-                        ;
+                        e.Cancel = true;
                     }
                 }
             }
@@ -521,16 +520,19 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			switch(m.Msg) 
 			{ 
 				case SymelorTextBox.WM_PASTE: 
-					// Reads the clipboard again on each call. A paste with no text data is dropped
-					// completely, because base.WndProc is never called.
+					// A read-only box takes no paste. Reads the clipboard again on each call. A
+					// paste with no text data is dropped completely, because base.WndProc is never
+					// called.
+					if(m_bReadOnly)
+						break;
 					if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) 
 					{ 
 						//Get data from clipboard 
 						object ClipboardData = Clipboard.GetDataObject().GetData(DataFormats.Text); 
 			
-						// The paste is checked against TextFilter even when UseFilter is off, and
+						// The paste is checked against TextFilter only when UseFilter is on, and
 						// NumbersOnly and ValidChars are never applied to pasted text.
-						if (ClipboardData.ToString().IndexOfAny(this.m_sFilter.ToCharArray())!=-1) 
+						if (m_bUseFilter && ClipboardData.ToString().IndexOfAny(this.m_sFilter.ToCharArray())!=-1) 
 						{
 							string sMessage = string.Format(
                                     SymelorTextBox.FILTER_WARNING_MESSAGE, 

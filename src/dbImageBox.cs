@@ -77,9 +77,12 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		{
 			try
 			{
-				// Image.FromFile keeps the file locked while the image is in use. A failed load
-				// shows the exception text and leaves the box empty.
+				// Image.FromFile keeps the file locked while the image is in use, so the image it
+				// replaces is disposed. A failed load shows the exception text and leaves the box
+				// empty.
+				Image oldImage = Image;
 				Image = Image.FromFile(ImagePath);
+				if (oldImage != null) oldImage.Dispose();
 			}
 			catch (Exception ex)
 			{

@@ -23,13 +23,19 @@ public class ControlsTests
             SymelorTreeView tree = new SymelorTreeView { ReadOnly = true, Height = 40 };
             tree.Nodes.Add("a");
             tree.Nodes.Add("b");
-            using (Form f = Host.Show(check, radio, list, checkedList, tree))
+            SymelorNumericUpDown number = new SymelorNumericUpDown { ReadOnly = true };
+            using (Form f = Host.Show(check, radio, list, checkedList, tree, number))
             {
                 Host.Click(check, new Point(6, check.Height / 2));
                 Host.Click(radio, new Point(6, radio.Height / 2));
                 Host.Click(list, new Point(10, 5));
                 Host.Click(checkedList, new Point(6, 5));
                 Host.Click(tree, new Point(30, tree.Nodes[1].Bounds.Y + 3));
+                Host.Click(number, new Point(number.Width - 6, 4));
+                Host.Key(number, "Up");
+                Assert.Equal(0, number.Value);
+                Assert.Equal(-1, list.GetSelectedRow());
+                Assert.Equal(-1, checkedList.GetSelectedRow());
                 Assert.False(check.Checked || radio.Checked || check.IsDirty || radio.IsDirty);
                 Assert.Equal(-1, list.SelectedIndex);
                 Assert.Empty(checkedList.CheckedItems);
@@ -89,9 +95,11 @@ public class ControlsTests
 
                 int keyUps = 0;
                 picker.KeyUp += (s, e) => keyUps++;
-                picker.ChangeIncrementValue = false;
                 Host.Key(picker, "Right");
                 Assert.Equal(1, keyUps);
+                picker.ChangeIncrementValue = false;
+                Host.Key(picker, "Right");
+                Assert.Equal(2, keyUps);
             }
         });
     }

@@ -61,6 +61,9 @@ public class ListViewTests
                 Host.Click(list, new Point(30, list.GetItemRect(1).Y + 5));
                 Assert.True(list.IsDirty);
                 Assert.Equal(1, list.GetSelectedRow());
+                list.Redraw();
+                Graphics drawn = (Graphics)typeof(SymelorListView).GetField("_g", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                Assert.Throws<System.ArgumentException>(() => drawn.DpiX);
                 list.MultiSelect = true;
                 Assert.Equal(-1, list.GetSelectedRow());
             }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using EVVETIA.GEN.PLayer.FormsUIComponents;
 using EVVETIA.GEN.Tools;
@@ -70,8 +72,34 @@ public class TextBoxTests
                 Assert.Empty(Host.AnswerMessageBoxes(() => kept = box.ForceValidation()));
                 Assert.True(kept);
                 Assert.Equal("5", box.Text);
-                Assert.Equal(new[] { "max 25 20", "min 5 10" }, failures);
+                box.Text = "99999999999";
+                Assert.Equal(new[] { "Warning|at most 20" }, Host.AnswerMessageBoxes(() => box.ForceValidation()));
+                box.Text = "-";
+                Assert.False(box.ForceValidation());
+                Assert.Equal(new[] { "max 25 20", "min 5 10", "max 99999999999 20" }, failures);
                 Assert.Throws<System.Exception>(() => box.MaximumNumber = 9);
+            }
+        });
+    }
+
+    [Fact]
+    public void PasteIsCheckedAgainstTheFilterOnlyWhenFilteringAndNotReadOnly()
+    {
+        Host.Run(() =>
+        {
+            SymelorTextBox filtered = new SymelorTextBox { UseFilter = true };
+            SymelorTextBox plain = new SymelorTextBox();
+            SymelorTextBox readOnly = new SymelorTextBox { UseFilter = true, ReadOnly = true };
+            using (Form f = Host.Show(filtered, plain, readOnly))
+            {
+                Clipboard.SetText("a?b");
+                // Mono's TextBox pastes Ctrl+V without WM_PASTE, so the message is sent by hand.
+                Func<SymelorTextBox, List<string>> paste = box => Host.AnswerMessageBoxes(() =>
+                    typeof(SymelorTextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(box, new object[] { Message.Create(box.Handle, 0x302, IntPtr.Zero, IntPtr.Zero) }));
+                Assert.Single(paste(filtered));
+                Assert.Empty(paste(plain));
+                Assert.Empty(paste(readOnly));
             }
         });
     }
