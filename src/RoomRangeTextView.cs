@@ -1116,12 +1116,12 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
             // Door count is (end - start) / increment + 1. For example, start 101, end 109 and
             // increment 2 give 8 / 2 + 1 = 5 doors (101, 103, 105, 107, 109). If the span is not a
             // whole multiple of the increment, the count is marked invalid.
-            int iTmp = iEnd - iStart;
-            iNbRooms = iTmp/iInc + 1;
+            int iSpan = iEnd - iStart;
+            iNbRooms = iSpan/iInc + 1;
             // An end that cannot be reached by whole steps of the increment gives a non-zero
             // remainder and is rejected. For example, 101 to 108 by 2 leaves remainder 1. A start
             // above the end gives a negative span, so the count drops below 1.
-            if ((iTmp % iInc != 0) || iNbRooms < 1)
+            if ((iSpan % iInc != 0) || iNbRooms < 1)
             {
                 m_bFoundError = true;
                 // The placeholder text is what isInternalDataComplete checks for. Writing it here

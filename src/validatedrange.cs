@@ -421,13 +421,13 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 						"Start of range is greater than end");
 		} else
 					m_oErrorProvider.SetError(m_txtStart, String.Empty);
-				int remainder;
-				int iTempResult = iEnd - iStart;
+				int iCount;
+				int iSpan = iEnd - iStart;
 				// Number of values in the range, counting both ends. For example, start 1, end 10
 				// and increment 3 give a span of 9 and 9 / 3 + 1 = 4 values (1, 4, 7, 10). An
 				// increment of 4 leaves 9 % 4 = 1 and is rejected.
-				remainder = (iTempResult) / iIncrement + 1;
-				if ((iTempResult % iIncrement != 0) || (remainder < 1))
+				iCount = iSpan / iIncrement + 1;
+				if ((iSpan % iIncrement != 0) || (iCount < 1))
 				{
 					m_bFoundError = true;
 					// When start is above end, the span is negative and this check also fails. The
