@@ -19,22 +19,22 @@ namespace ListViewSorter
         /// </summary>
         public int Compare(object x, object y)
         {
-            int compareImage;
-            int compareText;
+            int imageX;
+            int imageY;
 
             // Cast the objects to be compared to ListViewItem objects
             ListViewItem ListItemX = (ListViewItem)x;
-            compareImage = ListItemX.ImageIndex;
+            imageX = ListItemX.ImageIndex;
 
             ListViewItem ListItemY = (ListViewItem)y;
-            compareText = ListItemY.ImageIndex;
+            imageY = ListItemY.ImageIndex;
 
             // Compare the two items
-            if (compareImage < compareText)
+            if (imageX < imageY)
             {
                 return (-1);
             }
-            else if (compareImage == compareText)
+            else if (imageX == imageY)
             {
                 return ObjectCompare.Compare(ListItemX.Text, ListItemY.Text);
             }
