@@ -178,8 +178,8 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		{
 			if(this.ChangeIncrementValue)
 			{
-				// Key values 38 and 40 are Up and Down; every key still reaches the base handler.
-				if (e.KeyValue == 38 || e.KeyValue == 40)  //Up arrow or down arrow
+				// Every key still reaches the base handler.
+				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 				{
 					this.SetTimeToInterval();
 					IsDirty = true;

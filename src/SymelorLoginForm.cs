@@ -282,13 +282,12 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
     }
 
     private void textBoxPassword_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-      // Key value 13 is Enter. Enter in either text box accepts the dialog the same way the OK
-      // button does.
-      if( e.KeyValue==13 )
+      // Enter in either text box accepts the dialog the same way the OK button does.
+      if( e.KeyCode==Keys.Return )
         buttonOK_Click(sender,e);
     }
     private void textBoxLoginName_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-      if( e.KeyValue==13 )
+      if( e.KeyCode==Keys.Return )
         buttonOK_Click(sender,e);
     }
 
