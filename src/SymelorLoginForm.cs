@@ -18,7 +18,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
     ResourceManager resManager = new ResourceManager(typeof(SymelorLoginForm));
     CultureInfo enCulture = new CultureInfo("en");
     CultureInfo frCulture = new CultureInfo("fr");
-    CultureInfo zhzhCHTCulture = new CultureInfo("zh-CHT");
+    CultureInfo zhCHTCulture = new CultureInfo("zh-CHT");
     CultureInfo esCulture = new CultureInfo("es");
     CultureInfo deCulture = new CultureInfo("de");
     CultureInfo csCulture = new CultureInfo("cs");	
@@ -58,7 +58,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
         break;
       case 2: System.Threading.Thread.CurrentThread.CurrentUICulture = frCulture;
         break;
-      case 3: System.Threading.Thread.CurrentThread.CurrentUICulture = zhzhCHTCulture;
+      case 3: System.Threading.Thread.CurrentThread.CurrentUICulture = zhCHTCulture;
         break;
       case 4: System.Threading.Thread.CurrentThread.CurrentUICulture = esCulture;
         break;
