@@ -261,7 +261,6 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		protected override void OnPaint ( PaintEventArgs e )
 		{
 			base.OnPaint(e);
-			Rectangle rt = ClientRectangle;
 			Rectangle rtText, rtCheckRegion;
 			Graphics g;
 

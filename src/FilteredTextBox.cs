@@ -82,7 +82,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 				if	(FilterType == (int)eFilter.INVALID_CHARS)
 				{
 					//--Convert Keychar to Char
-					char chartest = System.Convert.ToChar((int)nKeyChar); 
+					char chartest = System.Convert.ToChar(nKeyChar); 
 					
 					// Only the characters in strInvalidChars are rejected; every other character
 					// passes.

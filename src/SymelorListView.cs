@@ -356,8 +356,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
              // Splits the dropped text on commas, the same format GetItemText builds. A subitem
              // whose own text contains a comma becomes two subitems here.
              string str = e.Data.GetData(System.Windows.Forms.DataFormats.Text).ToString();
-             string line = str;
-             string[] arrItems = line.Split(',');
+             string[] arrItems = str.Split(',');
              this.Items.Add(new System.Windows.Forms.ListViewItem(arrItems, 0));
             }
             catch (System.Exception)

@@ -303,8 +303,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 		{
 			bool bBlock = false;
 			// Only WM_CLOSE is filtered; every other message reaches the base handler.
-			UInt32 uInt = System.Convert.ToUInt32(m.Msg);
-			if(uInt == WM_CLOSE)
+			if(System.Convert.ToUInt32(m.Msg) == WM_CLOSE)
 			{
 				if(m_bEnableESC == true)	bBlock = false;
 				else						bBlock = true;
@@ -420,7 +419,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
 			// Zero asks for the default beep; otherwise the MessageBoxIcon value is passed as the
 			// beep type.
 			if(IconToShow == MessageBoxIcon.None)	MessageBeep(0x00000000);
-			else									MessageBeep((uint)(int)IconToShow);
+			else									MessageBeep((uint)IconToShow);
 		}
 
     private void ChkBoxRemind_CheckedChanged(object sender, System.EventArgs e)

@@ -386,8 +386,7 @@ namespace EVVETIA.GEN.PLayer.FormsUIComponents
                             sFilter += m_sFilter[i] + "  ";
 
                         string sLanguageFilterMessage= MultiLanguageStringLookup.GetString("strFILTER_WARNING_MESSAGE", m_Language);
-                        // The doubled ';' is an empty statement and changes nothing.
-                        string sMessage = string.Format("{0:s}:{1:s}{2:s}{3:s}", sLanguageFilterMessage, Environment.NewLine, Environment.NewLine, sFilter);;
+                        string sMessage = string.Format("{0:s}:{1:s}{2:s}{3:s}", sLanguageFilterMessage, Environment.NewLine, Environment.NewLine, sFilter);
 						System.Windows.Forms.MessageBox.Show(sMessage,"Warning", 
                                                 MessageBoxButtons.OK, 
                                                 MessageBoxIcon.Warning);
